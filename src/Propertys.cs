@@ -786,11 +786,10 @@ namespace Properties
                 case "IMAGEFILE5:FILENAME":
                 case "GLYPHIMAGEFILE:FILENAME":
                 case "SCALEDBACKGROUND:FILENAME":
-                    int val;
-                    // TryParse only gates the input; the stored value comes from Convert.ToInt16,
-                    // which keeps 2 bytes. Input that passes the Int32 check but lies outside
-                    // -32768..32767 reaches Convert.ToInt16 and throws OverflowException.
-                    bool isNum = Int32.TryParse(e.Label, out val);
+                    short val;
+                    // TryParse checks the input against the same 2-byte range as Convert.ToInt16,
+                    // which makes the stored value, so input outside -32768..32767 is rejected.
+                    bool isNum = Int16.TryParse(e.Label, out val);
                     //convert to byte
                     if (isNum)
                     {
@@ -858,7 +857,7 @@ namespace Properties
                 case "COLORIZATIONCOLOR:INT":
                 case "COLORIZATIONOPACITY:INT":
                     //convert string into int
-                    bool isInt = Int32.TryParse(e.Label, out val);
+                    bool isInt = Int16.TryParse(e.Label, out val);
                     if (isInt)
                     {
                         //convert to byte
@@ -890,7 +889,7 @@ namespace Properties
                 case "MENUBARHEIGHT:SIZE":
                 case "PADDEDBORDERWIDTH:SIZE":
                     //convert string into int
-                    bool isSize = Int32.TryParse(e.Label, out val);
+                    bool isSize = Int16.TryParse(e.Label, out val);
                     if (isSize)
                     {
                         //convert to byte
@@ -1030,15 +1029,15 @@ namespace Properties
                 case "HEADING1TEXTCOLOR:COLOR":
                 case "HEADING2TEXTCOLOR:COLOR":
                 case "BODYTEXTCOLOR:COLOR":
-                    // Input is comma-separated. Int32.TryParse and Convert.ToInt16 both allow
+                    // Input is comma-separated. Int16.TryParse and Convert.ToInt16 both allow
                     // leading and trailing spaces, so "10, 20, 30" is accepted. A trailing comma
                     // adds an empty fourth part, and the input is rejected.
                     string[] rgbstrs = e.Label.Split(new char[] { ',' });
                     if (rgbstrs.Count() == 3)
                     {
-                        bool isRed = Int32.TryParse(rgbstrs[0], out val);
-                        bool isGreen = Int32.TryParse(rgbstrs[1], out val);
-                        bool isBlue = Int32.TryParse(rgbstrs[2], out val);
+                        bool isRed = Int16.TryParse(rgbstrs[0], out val);
+                        bool isGreen = Int16.TryParse(rgbstrs[1], out val);
+                        bool isBlue = Int16.TryParse(rgbstrs[2], out val);
 
                         if (isRed != false && isGreen != false && isBlue != false)
                         {
@@ -1091,10 +1090,10 @@ namespace Properties
                     string[] rectstrs = e.Label.Split(new char[] { ',' });
                     if (rectstrs.Count() == 4)
                     {
-                        bool isLeft = Int32.TryParse(rectstrs[0], out val);
-                        bool isRight = Int32.TryParse(rectstrs[1], out val);
-                        bool isTop = Int32.TryParse(rectstrs[2], out val);
-                        bool isBottom = Int32.TryParse(rectstrs[3], out val);
+                        bool isLeft = Int16.TryParse(rectstrs[0], out val);
+                        bool isRight = Int16.TryParse(rectstrs[1], out val);
+                        bool isTop = Int16.TryParse(rectstrs[2], out val);
+                        bool isBottom = Int16.TryParse(rectstrs[3], out val);
 
                         if (isLeft != false && isRight != false && isTop != false && isBottom != false)
                         {
@@ -1141,10 +1140,10 @@ namespace Properties
                     string[] marginstrs = e.Label.Split(new char[] { ',' });
                     if (marginstrs.Count() == 4)
                     {
-                        bool isLeft = Int32.TryParse(marginstrs[0], out val);
-                        bool isRight = Int32.TryParse(marginstrs[1], out val);
-                        bool isTop = Int32.TryParse(marginstrs[2], out val);
-                        bool isBottom = Int32.TryParse(marginstrs[3], out val);
+                        bool isLeft = Int16.TryParse(marginstrs[0], out val);
+                        bool isRight = Int16.TryParse(marginstrs[1], out val);
+                        bool isTop = Int16.TryParse(marginstrs[2], out val);
+                        bool isBottom = Int16.TryParse(marginstrs[3], out val);
 
                         if (isLeft != false && isRight != false && isTop != false && isBottom != false)
                         {
@@ -1678,10 +1677,7 @@ namespace Properties
 
                             ReplacePropertyValue(oldheaderhex, newtypesingleheaderhex, whex);
                             break;
-                        // Only this spelling is accepted on input, while GenProperties displays
-                        // value 2 with a different spelling. Typing back the displayed text is
-                        // rejected.
-                        case "CONTINIOUS":
+                        case "CONTINUOUS":
                             //convert to byte array
                             byte[] typecont = BitConverter.GetBytes((Convert.ToInt16(2)));
                             //store value in a temp byte array
@@ -1695,7 +1691,7 @@ namespace Properties
                         default:
                             e.CancelEdit = true;
                             item.BackColor = System.Drawing.Color.White;
-                            MessageBox.Show("Wrong value has been inserted. Possible Values for Property Type TEXTSHADOWTYPE:ENUM: NONE, SINGLE or CONTINIOUS");
+                            MessageBox.Show("Wrong value has been inserted. Possible Values for Property Type TEXTSHADOWTYPE:ENUM: NONE, SINGLE or CONTINUOUS");
                             break;
                     }
                     break;
@@ -1833,8 +1829,8 @@ namespace Properties
                     string[] posstrs = e.Label.Split(new char[] { ',' });
                     if (posstrs.Count() == 2)
                     {
-                        bool isLeft = Int32.TryParse(posstrs[0], out val);
-                        bool isTop = Int32.TryParse(posstrs[1], out val);
+                        bool isLeft = Int16.TryParse(posstrs[0], out val);
+                        bool isTop = Int16.TryParse(posstrs[1], out val);
                         if (isLeft != false && isTop != false)
                         {
                             int left = Convert.ToInt16(posstrs[0]);
