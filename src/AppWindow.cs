@@ -32,6 +32,8 @@ namespace Properties {
         public static extern IntPtr LockResource(IntPtr hResData);
         [DllImport("kernel32.dll")]
         public static extern Int32 SizeofResource(IntPtr hModule,IntPtr hResInfo);
+        [DllImport("kernel32.dll", SetLastError = true)]
+        static extern bool FreeLibrary(IntPtr hModule);
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();
@@ -167,8 +169,8 @@ namespace Properties {
 
         private void AppWindow_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
             // Saving writes whex. That is the raw file read on open, with any edits applied to it
-            // by GenerateNewPropertyValue.
-            if (e.Modifiers == Keys.Control && e.KeyCode == Keys.S) savemsstyle.ShowDialog();
+            // by GenerateNewPropertyValue. Before a file is opened there is nothing to save.
+            if (e.Modifiers == Keys.Control && e.KeyCode == Keys.S && whex != null) savemsstyle.ShowDialog();
             if (e.Modifiers == Keys.Control && e.KeyCode == Keys.O) {
                 // The shared property data, the rows and the static class list are cleared before
                 // the dialog opens. Otherwise a second file's data would be added to the first
@@ -205,26 +207,32 @@ namespace Properties {
         private void openmsstyle_FileOk(object sender, System.ComponentModel.CancelEventArgs e) {
             whex = File.ReadAllBytes(openmsstyle.FileName);
             // 0x00000002 is LOAD_LIBRARY_AS_DATAFILE, so the theme file is mapped only for its
-            // resources and none of its code runs.
+            // resources and none of its code runs. Each mapping is freed once its resource is
+            // copied, so the file is not held open. A file that lacks one of the resources is not
+            // a theme: a message says so, and nothing is listed.
             IntPtr hmod = LoadLibraryEx(openmsstyle.FileName, IntPtr.Zero, 0x00000002);
             // The NORMAL resource of type VARIANT holds the property records; its bytes are kept
             // in vhex and handed to Propertys.GenProperties.
             IntPtr hres = FindResource(hmod, "NORMAL", "VARIANT");
+            if (hres == IntPtr.Zero) { FreeLibrary(hmod); MessageBox.Show("MSStyle contains errors, cannot proceed."); return; }
             IntPtr DataPtr = LoadResource(hmod, hres);
             IntPtr memres = LockResource(DataPtr);
             int resSize = SizeofResource(hmod, hres);
             byte[] data = new byte[resSize];
             Marshal.Copy(memres, data, 0, resSize);
+            FreeLibrary(hmod);
             vhex = data;
 
             IntPtr hmod2 = LoadLibraryEx(openmsstyle.FileName, IntPtr.Zero, 0x00000002);
             // CMAP holds the class names as UTF-16 strings, each ended by a null character.
             IntPtr hres2 = FindResource(hmod2, "CMAP", "CMAP");
+            if (hres2 == IntPtr.Zero) { FreeLibrary(hmod2); MessageBox.Show("MSStyle contains errors, cannot proceed."); return; }
             IntPtr DataPtr2 = LoadResource(hmod2, hres2);
             IntPtr memres2 = LockResource(DataPtr2);
             int resSize2 = SizeofResource(hmod2, hres2);
             byte[] data2 = new byte[resSize2];
             Marshal.Copy(memres2, data2, 0, resSize2);
+            FreeLibrary(hmod2);
             var t = BitConverter.ToString(data2);
             byte[] bx = GetBytes(t);
             var test = new byte[data2.Length];
@@ -240,11 +248,13 @@ namespace Properties {
             // RMAP is read the same way as VARIANT, and its bytes are passed unchanged to
             // Propertys.GenProperties.
             IntPtr hresRmap = FindResource(hmodRmap, "RMAP", "RMAP");
+            if (hresRmap == IntPtr.Zero) { FreeLibrary(hmodRmap); MessageBox.Show("MSStyle contains errors, cannot proceed."); return; }
             IntPtr DataPtrRmap = LoadResource(hmodRmap, hresRmap);
             IntPtr memresRmap = LockResource(DataPtrRmap);
             int resSizeRmap = SizeofResource(hmodRmap, hresRmap);
             byte[] dataRmap = new byte[resSizeRmap];
             Marshal.Copy(memresRmap, dataRmap, 0, resSizeRmap);
+            FreeLibrary(hmodRmap);
             rhex = dataRmap;
             // GenProperties reads classes, so the CMAP names must be loaded before this call.
             Propertys.GenProperties(vhex, classes, rhex);

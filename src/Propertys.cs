@@ -249,11 +249,10 @@ namespace Properties
                             //what's left in the entry denotes a value
                             //integer takes 4 bytes
                             byte[] pint = new byte[4];
-                            // Only the low 2 bytes of the 4-byte field are read, so the shown
-                            // value lies in -32768..32767. For example, bytes 10 27 00 00 display
-                            // as 10000.
+                            // The whole 4-byte field is read as a signed number. For example,
+                            // bytes 10 27 00 00 display as 10000.
                             Buffer.BlockCopy(hex, 32, pint, 0, 4);
-                            pvalue.Add(Convert.ToInt16(BitConverter.ToInt16(pint, 0)).ToString());
+                            pvalue.Add(BitConverter.ToInt32(pint, 0).ToString());
                             break;
                         case "SIZINGBORDERWIDTH:SIZE":
                         case "SCROLLBARWIDTH:SIZE":
@@ -857,13 +856,14 @@ namespace Properties
                 case "COLORIZATIONCOLOR:INT":
                 case "COLORIZATIONOPACITY:INT":
                     //convert string into int
-                    bool isInt = Int16.TryParse(e.Label, out val);
+                    int number;
+                    bool isInt = Int32.TryParse(e.Label, out number);
                     if (isInt)
                     {
                         //convert to byte
-                        byte[] tint = BitConverter.GetBytes((Convert.ToInt16(e.Label)));
-                        // 36 bytes in total: 32 bytes of old key and ids, 2 value bytes at 32, and
-                        // zeros at 34..35. For example, 300 writes 2C 01 00 00.
+                        byte[] tint = BitConverter.GetBytes((Convert.ToInt32(e.Label)));
+                        // 36 bytes in total: 32 bytes of old key and ids, and 4 value bytes at 32.
+                        // For example, 300 writes 2C 01 00 00.
                         byte[] newheaderhex = new byte[36];
                         Buffer.BlockCopy(oldheaderhex, 0, newheaderhex, 0, 32);
                         //append it to original hex
@@ -893,7 +893,7 @@ namespace Properties
                     if (isSize)
                     {
                         //convert to byte
-                        byte[] tsize = BitConverter.GetBytes((Convert.ToInt16(e.Label)));
+                        byte[] tsize = BitConverter.GetBytes((Convert.ToInt32(e.Label)));
                         byte[] newheaderhex = new byte[36];
                         Buffer.BlockCopy(oldheaderhex, 0, newheaderhex, 0, 32);
                         //append it to original hex
@@ -1885,6 +1885,9 @@ namespace Properties
                 //value starts at "p"
                 Buffer.BlockCopy(newval, 0, whex, p, newval.Length);
             }
+            // oldval is the row's entry in hexvals; it takes the new bytes, so that a later edit of
+            // the same row finds them in whex.
+            Buffer.BlockCopy(newval, 0, oldval, 0, newval.Length);
         }
 
         //find the indexes of old properties and values in the hexadecimal mode

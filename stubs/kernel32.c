@@ -1,8 +1,8 @@
 /* Stand-in for Windows' kernel32 resource calls (LoadLibraryEx as a data file, FindResource,
- * LoadResource, LockResource, SizeofResource), for running the program under Mono on Linux.
- * It reads the named PE file (PE32 or PE32+) and finds a resource in its resource directory:
- * type and name compared without regard to case, the first language entry, the data's RVA
- * mapped to its file offset through the section table. Strings arrive as UTF-8.
+ * LoadResource, LockResource, SizeofResource, FreeLibrary), for running the program under Mono
+ * on Linux. It reads the named PE file (PE32 or PE32+) and finds a resource in its resource
+ * directory: type and name compared without regard to case, the first language entry, the data's
+ * RVA mapped to its file offset through the section table. Strings arrive as UTF-8.
  * Build: gcc -shared -fPIC -o stubs/libkernel32.so stubs/kernel32.c
  * Use:   LD_PRELOAD=/abs/path/stubs/libkernel32.so mono Properties.exe */
 #include <stdio.h>
@@ -108,4 +108,12 @@ uint32_t SizeofResource(void *hModule, void *hResInfo) {
     Module *m = hModule;
     if (m == NULL || hResInfo == NULL) return 0;
     return u32(m, (uint32_t)((unsigned char *)hResInfo - m->data) + 4);
+}
+
+int FreeLibrary(void *hModule) {
+    Module *m = hModule;
+    if (m == NULL) return 0;
+    free(m->data);
+    free(m);
+    return 1;
 }

@@ -84,9 +84,27 @@ namespace Properties.Tests {
             }
         }
 
+        [Fact]
+        public void AFileThatIsNotAThemeSaysSoAndListsNothing() {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "not a theme");
+            using (var w = new Window()) {
+                Assert.Equal(new[] { "MSStyle contains errors, cannot proceed." }, w.Open(path));
+                Assert.Empty(w.List.Items);
+                Assert.Equal("MSStyler Properties", w.App.Text);
+            }
+        }
+
+        [Fact]
+        public void CtrlSBeforeAFileIsOpenShowsNoSaveDialog() {
+            using (var w = new Window()) {
+                Assert.Empty(Window.Answering(w.App, () => Window.Raise(w.App, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.S))));
+            }
+        }
+
         [Theory]
         [InlineData(3001, FILENAME, "5", 5)]
-        [InlineData(2403, INT, "10000", 10000)]
+        [InlineData(2431, INT, "1802811644", 0x6B74B8FC)]
         [InlineData(1202, SIZE, "17", 17)]
         [InlineData(2201, BOOL, "FALSE", 0)]
         [InlineData(3803, COLOR, "255, 0, 128", 0x8000FF)]
@@ -139,6 +157,7 @@ namespace Properties.Tests {
                 w.List.Items[1].Selected = true;
                 Window.Raise(w.List, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
                 List<string> messages;
+                Assert.False(w.Edit(1, "30", out messages).CancelEdit);
                 Assert.False(w.Edit(1, "300", out messages).CancelEdit);
                 Assert.False(w.Edit(3, "1, 2, 3", out messages).CancelEdit);
                 Assert.Empty(messages);
@@ -164,8 +183,8 @@ namespace Properties.Tests {
 
         [Theory]
         [InlineData(3001, FILENAME, "12", 12)]
-        [InlineData(2403, INT, "300", 300)]
-        [InlineData(1202, SIZE, "17", 17)]
+        [InlineData(2403, INT, "-40000", -40000)]
+        [InlineData(1202, SIZE, "-7", -7)]
         [InlineData(2201, BOOL, "true", 1)]
         [InlineData(3802, COLOR, "1, 2, 3", 0x030201)]
         [InlineData(5002, RECT, "1, 2, 3, 4", 1, 2, 3, 4)]
@@ -193,7 +212,7 @@ namespace Properties.Tests {
         [InlineData(3802, COLOR, "1, 2", "COLOR: 0-255, 0-255, 0-255")]
         [InlineData(3802, COLOR, "300, 0, 0", "COLOR: 0-255, 0-255, 0-255")]
         [InlineData(4001, ENUM, "FOO", "BGTYPE:ENUM: IMAGEFILE, BORDERFILL or NONE")]
-        [InlineData(2403, INT, "40000", "INT type can only take number")]
+        [InlineData(1202, SIZE, "40000", "SIZE type can only take number")]
         [InlineData(4010, ENUM, "CONTINIOUS", "NONE, SINGLE or CONTINUOUS")]
         public void ARejectedValueChangesNothingAndSaysWhy(int name, int type, string label, string message) {
             string path = Write(TwoClasses, Record(name, type, 0, 1, 1, 1));
