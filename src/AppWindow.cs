@@ -6,10 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
-using System.Drawing.Imaging;
-using System.Security.Permissions;
-using Microsoft.Win32;
-using Microsoft.Win32.SafeHandles;
 using System.Linq;
 
 namespace Properties {
@@ -46,7 +42,7 @@ namespace Properties {
             this.listView1 = new System.Windows.Forms.ListView();
             this.propval = new System.Windows.Forms.ColumnHeader();
             this.proptype = new System.Windows.Forms.ColumnHeader();
-            this.cid = new System.Windows.Forms.ColumnHeader();
+            this.classname = new System.Windows.Forms.ColumnHeader();
             this.classid = new System.Windows.Forms.ColumnHeader();
             this.pid = new System.Windows.Forms.ColumnHeader();
             this.sid = new System.Windows.Forms.ColumnHeader();
@@ -67,7 +63,7 @@ namespace Properties {
             this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.propval,
             this.proptype,
-            this.cid,
+            this.classname,
             this.classid,
             this.pid,
             this.sid,
@@ -98,11 +94,11 @@ namespace Properties {
             this.proptype.Text = "Property Type";
             this.proptype.Width = 150;
             // 
-            // cid
+            // classname
             // 
-            this.cid.DisplayIndex = 4;
-            this.cid.Text = "Class";
-            this.cid.Width = 140;
+            this.classname.DisplayIndex = 4;
+            this.classname.Text = "Class";
+            this.classname.Width = 140;
             // 
             // classid
             // 
@@ -161,7 +157,7 @@ namespace Properties {
         ListView listView1;
         ColumnHeader propval;
         ColumnHeader proptype;
-        ColumnHeader cid;
+        ColumnHeader classname;
         ColumnHeader pid;
         ColumnHeader sid;
         OpenFileDialog openmsstyle;
@@ -233,16 +229,12 @@ namespace Properties {
             byte[] data2 = new byte[resSize2];
             Marshal.Copy(memres2, data2, 0, resSize2);
             FreeLibrary(hmod2);
-            var t = BitConverter.ToString(data2);
-            byte[] bx = GetBytes(t);
-            var test = new byte[data2.Length];
-            Buffer.BlockCopy(data2, 0, test, 0, test.Length);
-            String Unicode = Encoding.Unicode.GetString(test);
+            String names = Encoding.Unicode.GetString(data2);
             // Splitting on '\0' leaves empty pieces after each terminator and at the end of the
             // data; only non-empty names go into classes, so a list index is a position among the
             // names actually present.
-            foreach (String Line in Unicode.Split(new Char[] { '\0' })) {
-                if (Line.Length > 0) classes.Add(Line);
+            foreach (String name in names.Split(new Char[] { '\0' })) {
+                if (name.Length > 0) classes.Add(name);
             }
             IntPtr hmodRmap = LoadLibraryEx(openmsstyle.FileName, IntPtr.Zero, 0x00000002);
             // RMAP is read the same way as VARIANT, and its bytes are passed unchanged to
@@ -259,7 +251,7 @@ namespace Properties {
             // GenProperties reads classes, so the CMAP names must be loaded before this call.
             Propertys.GenProperties(vhex, classes, rhex);
 
-            List<ListViewItem> t2 = new List<ListViewItem>();
+            List<ListViewItem> items = new List<ListViewItem>();
             
             // Each row takes the same index i from every property list, so the rows are built only
             // when all the lists have the same count. On a mismatch an error is shown, and the
@@ -268,27 +260,27 @@ namespace Properties {
                 && Propertys.sid.Count == Propertys.property.Count && Propertys.property.Count == Propertys.pvalue.Count) {
 
                 for(int i = 0; i < Propertys.cid.Count; i++) {
-                    var c = new ListViewItem();
+                    var item = new ListViewItem();
                     
                     
-                    c.Text = Propertys.pvalue[i];
-                    c.SubItems.Add(Propertys.property[i]);
-                    c.SubItems.Add(Propertys.currentclass[i].ToString());
-                    c.SubItems.Add(Propertys.cid[i].ToString());
-                    c.SubItems.Add(Propertys.pid[i].ToString());
-                    c.SubItems.Add(Propertys.sid[i].ToString());
-                    c.SubItems.Add(i.ToString());
+                    item.Text = Propertys.pvalue[i];
+                    item.SubItems.Add(Propertys.property[i]);
+                    item.SubItems.Add(Propertys.currentclass[i]);
+                    item.SubItems.Add(Propertys.cid[i].ToString());
+                    item.SubItems.Add(Propertys.pid[i].ToString());
+                    item.SubItems.Add(Propertys.sid[i].ToString());
+                    item.SubItems.Add(i.ToString());
                     // Tag keeps the row's index into the Propertys lists, and this stays true
                     // after the columns are reordered.
-                    c.Tag = i;
-                    t2.Add(c);
+                    item.Tag = i;
+                    items.Add(item);
                 }
 
             } else MessageBox.Show("MSStyle contains errors, cannot proceed.");
             listView1.BeginUpdate();
-            listView1.Items.AddRange(t2.ToArray());
+            listView1.Items.AddRange(items.ToArray());
             listView1.EndUpdate();
-            Text = "MSStyler - Properties. Classes: " + classes.Count().ToString() + " Properties: " + Propertys.property.Count.ToString()
+            Text = "MSStyler - Properties. Classes: " + classes.Count.ToString() + " Properties: " + Propertys.property.Count.ToString()
                 + " Values: " + Propertys.pvalue.Count.ToString();
         }
 
