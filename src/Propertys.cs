@@ -164,18 +164,18 @@ namespace Properties
                     // id at 16, and the value at 32 (at 20 for FILENAME). Only the low 2 bytes of
                     // the part and state fields are read.
                     Buffer.BlockCopy(hex, 8, blkid, 0, 2);
-                    cid.Add(Convert.ToInt16(BitConverter.ToInt16(blkid, 0)));
+                    cid.Add(BitConverter.ToInt16(blkid, 0));
                     // The class id is used directly as an index into classes, so an id at or
                     // beyond classes.Count throws ArgumentOutOfRangeException.
-                    currentclass.Add(classes[Convert.ToInt16(BitConverter.ToInt16(blkid, 0))]);
+                    currentclass.Add(classes[BitConverter.ToInt16(blkid, 0)]);
                     //take 4 bytes for part id
                     byte[] blpid = new byte[4];
                     Buffer.BlockCopy(hex, 12, blpid, 0, 4);
-                    pid.Add(Convert.ToInt16(BitConverter.ToInt16(blpid, 0)));
+                    pid.Add(BitConverter.ToInt16(blpid, 0));
                     //take next 4 byte for state id
                     byte[] blsid = new byte[4];
                     Buffer.BlockCopy(hex, 16, blsid, 0, 4);
-                    sid.Add(Convert.ToInt16(BitConverter.ToInt16(blsid, 0)));
+                    sid.Add(BitConverter.ToInt16(blsid, 0));
 
                     //all new properties must be declared here with their proper value types
                     property.Add(propertyname[properties.IndexOf(b)]);
@@ -199,7 +199,7 @@ namespace Properties
                             // FILENAME entries hold their value at offset 20, not 32. Only the low
                             // 2 bytes are shown, as a signed number.
                             Buffer.BlockCopy(hex, 20, file, 0, 4);
-                            pvalue.Add(Convert.ToInt16(BitConverter.ToInt16(file, 0)).ToString());
+                            pvalue.Add(BitConverter.ToInt16(file, 0).ToString());
                             break;
                         case "MINCOLORDEPTH:INT":
                         case "FROMHUE1:INT":
@@ -270,7 +270,7 @@ namespace Properties
                             //size takes 4 bytes
                             byte[] psize = new byte[4];
                             Buffer.BlockCopy(hex, 32, psize, 0, 4);
-                            pvalue.Add(Convert.ToInt16(BitConverter.ToInt16(psize, 0)).ToString());
+                            pvalue.Add(BitConverter.ToInt16(psize, 0).ToString());
                             break;
                         case "FLATMENUS:BOOL":
                         case "TRANSPARENT:BOOL":
@@ -305,7 +305,7 @@ namespace Properties
                             // yields 0..255. Any nonzero byte displays as TRUE.
                             Buffer.BlockCopy(hex, 32, pbool, 0, 1);
 
-                            if (Convert.ToInt16(BitConverter.ToInt16(pbool, 0)) == 0)
+                            if (BitConverter.ToInt16(pbool, 0) == 0)
                                 pvalue.Add("FALSE");
                             else
                                 pvalue.Add("TRUE");
@@ -388,7 +388,7 @@ namespace Properties
                             Buffer.BlockCopy(hex, 33, green, 0, 1);
                             byte[] blue = new byte[2];
                             Buffer.BlockCopy(hex, 34, blue, 0, 1);
-                            pvalue.Add(Convert.ToInt16(BitConverter.ToInt16(red, 0)).ToString() + ", " + Convert.ToInt16(BitConverter.ToInt16(green, 0)).ToString() + ", " + Convert.ToInt16(BitConverter.ToInt16(blue, 0)).ToString());
+                            pvalue.Add(BitConverter.ToInt16(red, 0).ToString() + ", " + BitConverter.ToInt16(green, 0).ToString() + ", " + BitConverter.ToInt16(blue, 0).ToString());
                             break;
                         case "ATLASRECT:RECT":
                         case "DEFAULTPANESIZE:RECT":
@@ -411,8 +411,8 @@ namespace Properties
                             byte[] bottom = new byte[3];
                             Buffer.BlockCopy(hexrect, 44, bottom, 0, 3);
                             // The values are displayed in stored order: offsets 32, 36, 40, 44.
-                            pvalue.Add(Convert.ToInt16(BitConverter.ToInt16(left, 0)).ToString() + ", " + Convert.ToInt16(BitConverter.ToInt16(top, 0)).ToString() + ", "
-                                + Convert.ToInt16(BitConverter.ToInt16(right, 0)).ToString() + ", "+ Convert.ToInt16(BitConverter.ToInt16(bottom, 0)).ToString());
+                            pvalue.Add(BitConverter.ToInt16(left, 0).ToString() + ", " + BitConverter.ToInt16(top, 0).ToString() + ", "
+                                + BitConverter.ToInt16(right, 0).ToString() + ", "+ BitConverter.ToInt16(bottom, 0).ToString());
 
                             break;
                         case "SIZINGMARGINS:MARGINS":
@@ -432,8 +432,8 @@ namespace Properties
                             Buffer.BlockCopy(hexmargin, 40, mtop, 0, 4);
                             byte[] mbottom = new byte[4];
                             Buffer.BlockCopy(hexmargin, 44, mbottom, 0, 4);
-                            pvalue.Add(Convert.ToInt16(BitConverter.ToInt16(mleft, 0)).ToString() + ", " + Convert.ToInt16(BitConverter.ToInt16(mright, 0)).ToString() + ", "
-                                + Convert.ToInt16(BitConverter.ToInt16(mtop, 0)).ToString() + ", " + Convert.ToInt16(BitConverter.ToInt16(mbottom, 0)).ToString());
+                            pvalue.Add(BitConverter.ToInt16(mleft, 0).ToString() + ", " + BitConverter.ToInt16(mright, 0).ToString() + ", "
+                                + BitConverter.ToInt16(mtop, 0).ToString() + ", " + BitConverter.ToInt16(mbottom, 0).ToString());
                             break;
                         case "BGTYPE:ENUM":
                             //join new properties and their propective values together and add it to hexvals so that we can use the pair in future version
@@ -442,7 +442,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] enumtype = new byte[4];
                             Buffer.BlockCopy(hex, 32, enumtype, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(enumtype, 0)))
+                            switch (BitConverter.ToInt16(enumtype, 0))
                             {
                                 case 0:
                                     pvalue.Add("IMAGEFILE");
@@ -467,7 +467,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] brdtype = new byte[4];
                             Buffer.BlockCopy(hex, 32, brdtype, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(brdtype, 0)))
+                            switch (BitConverter.ToInt16(brdtype, 0))
                             {
                                 case 0:
                                     pvalue.Add("RECT");
@@ -490,7 +490,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] filltype = new byte[4];
                             Buffer.BlockCopy(hex, 32, filltype, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(filltype, 0)))
+                            switch (BitConverter.ToInt16(filltype, 0))
                             {
                                 case 0:
                                     pvalue.Add("SOLID");
@@ -517,12 +517,12 @@ namespace Properties
                             hexvals.Add(hex);
                             //what's left in the entry denotes a value
                             //takes 1 byte
-                            byte[] sousize = new byte[4];
+                            byte[] sizingtype = new byte[4];
                             // This enum and the alignment enum read 2 bytes through a 4-byte copy,
                             // while the other enums read a single byte. So values above 255 fall
                             // to the empty default here.
-                            Buffer.BlockCopy(hex, 32, sousize, 0, 4);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(sousize, 0)))
+                            Buffer.BlockCopy(hex, 32, sizingtype, 0, 4);
+                            switch (BitConverter.ToInt16(sizingtype, 0))
                             {
                                 case 0:
                                     pvalue.Add("TRUESIZE");
@@ -547,7 +547,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] align = new byte[4];
                             Buffer.BlockCopy(hex, 32, align, 0, 4);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(align, 0)))
+                            switch (BitConverter.ToInt16(align, 0))
                             {
                                 case 0:
                                     pvalue.Add("LEFT");
@@ -568,9 +568,9 @@ namespace Properties
                             hexvals.Add(hex);
                             //what's left in the entry denotes a value
                             //takes 1 byte
-                            byte[] pos = new byte[4];
-                            Buffer.BlockCopy(hex, 32, pos, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(pos, 0)))
+                            byte[] offsettype = new byte[4];
+                            Buffer.BlockCopy(hex, 32, offsettype, 0, 1);
+                            switch (BitConverter.ToInt16(offsettype, 0))
                             {
                                 case 0:
                                     pvalue.Add("TOPLEFT");
@@ -626,7 +626,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] iconeffect = new byte[4];
                             Buffer.BlockCopy(hex, 32, iconeffect, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(iconeffect, 0)))
+                            switch (BitConverter.ToInt16(iconeffect, 0))
                             {
                                 case 0:
                                     pvalue.Add("NONE");
@@ -655,7 +655,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] shadowtype = new byte[4];
                             Buffer.BlockCopy(hex, 32, shadowtype, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(shadowtype, 0)))
+                            switch (BitConverter.ToInt16(shadowtype, 0))
                             {
                                 case 0:
                                     pvalue.Add("NONE");
@@ -678,7 +678,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] imagelayout = new byte[4];
                             Buffer.BlockCopy(hex, 32, imagelayout, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(imagelayout, 0)))
+                            switch (BitConverter.ToInt16(imagelayout, 0))
                             {
                                 case 0:
                                     pvalue.Add("VERTICAL");
@@ -698,7 +698,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] glyphtype = new byte[4];
                             Buffer.BlockCopy(hex, 32, glyphtype, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(glyphtype, 0)))
+                            switch (BitConverter.ToInt16(glyphtype, 0))
                             {
                                 case 0:
                                     pvalue.Add("NONE");
@@ -723,7 +723,7 @@ namespace Properties
                             //takes 1 byte
                             byte[] imageselect = new byte[4];
                             Buffer.BlockCopy(hex, 32, imageselect, 0, 1);
-                            switch (Convert.ToInt16(BitConverter.ToInt16(imageselect, 0)))
+                            switch (BitConverter.ToInt16(imageselect, 0))
                             {
                                 case 0:
                                     pvalue.Add("NONE");
@@ -756,7 +756,7 @@ namespace Properties
                             Buffer.BlockCopy(hex, 32, pleft, 0, 4);
                             byte[] ptop = new byte[4];
                             Buffer.BlockCopy(hex, 36, ptop, 0, 4);
-                            pvalue.Add(Convert.ToInt16(BitConverter.ToInt16(pleft, 0)).ToString() + ", " + Convert.ToInt16(BitConverter.ToInt16(ptop, 0)).ToString());
+                            pvalue.Add(BitConverter.ToInt16(pleft, 0).ToString() + ", " + BitConverter.ToInt16(ptop, 0).ToString());
                             break;
                     }
                 }
@@ -1570,14 +1570,14 @@ namespace Properties
                             break;
                         case "BELOWLASTBUTTON":
                             //convert to byte array
-                            byte[] typebeloworb = BitConverter.GetBytes((Convert.ToInt16(13)));
+                            byte[] typebelowlb = BitConverter.GetBytes((Convert.ToInt16(13)));
                             //store value in a temp byte array
-                            byte[] newtypebeloworbheaderhex = new byte[40];
+                            byte[] newtypebelowlbheaderhex = new byte[40];
                             //append it to original hex
-                            Buffer.BlockCopy(oldheaderhex, 0, newtypebeloworbheaderhex, 0, 32);
-                            Buffer.BlockCopy(typebeloworb, 0, newtypebeloworbheaderhex, 32, typebeloworb.Length);
+                            Buffer.BlockCopy(oldheaderhex, 0, newtypebelowlbheaderhex, 0, 32);
+                            Buffer.BlockCopy(typebelowlb, 0, newtypebelowlbheaderhex, 32, typebelowlb.Length);
 
-                            ReplacePropertyValue(oldheaderhex, newtypebeloworbheaderhex, whex);
+                            ReplacePropertyValue(oldheaderhex, newtypebelowlbheaderhex, whex);
                             break;
                         default:
                             e.CancelEdit = true;
@@ -1625,14 +1625,14 @@ namespace Properties
                             break;
                         case "PULSE":
                             //convert to byte array
-                            byte[] typepluse = BitConverter.GetBytes((Convert.ToInt16(3)));
+                            byte[] typepulse = BitConverter.GetBytes((Convert.ToInt16(3)));
                             //store value in a temp byte array
-                            byte[] newtypepluseheaderhex = new byte[40];
+                            byte[] newtypepulseheaderhex = new byte[40];
                             //append it to original hex
-                            Buffer.BlockCopy(oldheaderhex, 0, newtypepluseheaderhex, 0, 32);
-                            Buffer.BlockCopy(typepluse, 0, newtypepluseheaderhex, 32, typepluse.Length);
+                            Buffer.BlockCopy(oldheaderhex, 0, newtypepulseheaderhex, 0, 32);
+                            Buffer.BlockCopy(typepulse, 0, newtypepulseheaderhex, 32, typepulse.Length);
 
-                            ReplacePropertyValue(oldheaderhex, newtypepluseheaderhex, whex);
+                            ReplacePropertyValue(oldheaderhex, newtypepulseheaderhex, whex);
                             break;
                         case "ALPHA":
                             //convert to byte array
@@ -1734,34 +1734,34 @@ namespace Properties
                             //convert to byte array
                             byte[] typenoneglyph = BitConverter.GetBytes((Convert.ToInt16(0)));
                             //store value in a temp byte array
-                            byte[] newtypenoneglypheaderhex = new byte[40];
+                            byte[] newtypenoneglyphheaderhex = new byte[40];
                             //append it to original hex
-                            Buffer.BlockCopy(oldheaderhex, 0, newtypenoneglypheaderhex, 0, 32);
-                            Buffer.BlockCopy(typenoneglyph, 0, newtypenoneglypheaderhex, 32, typenoneglyph.Length);
+                            Buffer.BlockCopy(oldheaderhex, 0, newtypenoneglyphheaderhex, 0, 32);
+                            Buffer.BlockCopy(typenoneglyph, 0, newtypenoneglyphheaderhex, 32, typenoneglyph.Length);
 
-                            ReplacePropertyValue(oldheaderhex, newtypenoneglypheaderhex, whex);
+                            ReplacePropertyValue(oldheaderhex, newtypenoneglyphheaderhex, whex);
                             break;
                         case "IMAGEGLYPH":
                             //convert to byte array
                             byte[] typeimageglyph = BitConverter.GetBytes((Convert.ToInt16(1)));
                             //store value in a temp byte array
-                            byte[] newtypeimageglypheaderhex = new byte[40];
+                            byte[] newtypeimageglyphheaderhex = new byte[40];
                             //append it to original hex
-                            Buffer.BlockCopy(oldheaderhex, 0, newtypeimageglypheaderhex, 0, 32);
-                            Buffer.BlockCopy(typeimageglyph, 0, newtypeimageglypheaderhex, 32, typeimageglyph.Length);
+                            Buffer.BlockCopy(oldheaderhex, 0, newtypeimageglyphheaderhex, 0, 32);
+                            Buffer.BlockCopy(typeimageglyph, 0, newtypeimageglyphheaderhex, 32, typeimageglyph.Length);
 
-                            ReplacePropertyValue(oldheaderhex, newtypeimageglypheaderhex, whex);
+                            ReplacePropertyValue(oldheaderhex, newtypeimageglyphheaderhex, whex);
                             break;
                         case "FONTGLYPH":
                             //convert to byte array
                             byte[] typefontglyph = BitConverter.GetBytes((Convert.ToInt16(2)));
                             //store value in a temp byte array
-                            byte[] newtypefontglypheaderhex = new byte[40];
+                            byte[] newtypefontglyphheaderhex = new byte[40];
                             //append it to original hex
-                            Buffer.BlockCopy(oldheaderhex, 0, newtypefontglypheaderhex, 0, 32);
-                            Buffer.BlockCopy(typefontglyph, 0, newtypefontglypheaderhex, 32, typefontglyph.Length);
+                            Buffer.BlockCopy(oldheaderhex, 0, newtypefontglyphheaderhex, 0, 32);
+                            Buffer.BlockCopy(typefontglyph, 0, newtypefontglyphheaderhex, 32, typefontglyph.Length);
 
-                            ReplacePropertyValue(oldheaderhex, newtypefontglypheaderhex, whex);
+                            ReplacePropertyValue(oldheaderhex, newtypefontglyphheaderhex, whex);
                             break;
                         default:
                             e.CancelEdit = true;
@@ -1777,25 +1777,25 @@ namespace Properties
                     {
                         case "NONE":
                             //convert to byte array
-                            byte[] typeni = BitConverter.GetBytes((Convert.ToInt16(0)));
+                            byte[] typenoneselect = BitConverter.GetBytes((Convert.ToInt16(0)));
                             //store value in a temp byte array
-                            byte[] newtypezerobyteheaderni = new byte[40];
+                            byte[] newtypenoneselectheaderhex = new byte[40];
                             //append it to original hex
-                            Buffer.BlockCopy(oldheaderhex, 0, newtypezerobyteheaderni, 0, 32);
-                            Buffer.BlockCopy(typeni, 0, newtypezerobyteheaderni, 32, typeni.Length);
+                            Buffer.BlockCopy(oldheaderhex, 0, newtypenoneselectheaderhex, 0, 32);
+                            Buffer.BlockCopy(typenoneselect, 0, newtypenoneselectheaderhex, 32, typenoneselect.Length);
 
-                            ReplacePropertyValue(oldheaderhex, newtypezerobyteheaderni, whex);
+                            ReplacePropertyValue(oldheaderhex, newtypenoneselectheaderhex, whex);
                             break;
                         case "SIZE":
                             //convert to byte array
-                            byte[] typse = BitConverter.GetBytes((Convert.ToInt16(1)));
+                            byte[] typesize = BitConverter.GetBytes((Convert.ToInt16(1)));
                             //store value in a temp byte array
-                            byte[] newtypezerobytehseaderhex = new byte[40];
+                            byte[] newtypesizeheaderhex = new byte[40];
                             //append it to original hex
-                            Buffer.BlockCopy(oldheaderhex, 0, newtypezerobytehseaderhex, 0, 32);
-                            Buffer.BlockCopy(typse, 0, newtypezerobytehseaderhex, 32, typse.Length);
+                            Buffer.BlockCopy(oldheaderhex, 0, newtypesizeheaderhex, 0, 32);
+                            Buffer.BlockCopy(typesize, 0, newtypesizeheaderhex, 32, typesize.Length);
 
-                            ReplacePropertyValue(oldheaderhex, newtypezerobytehseaderhex, whex);
+                            ReplacePropertyValue(oldheaderhex, newtypesizeheaderhex, whex);
                             break;
                         case "DPI":
                             //convert to byte array
@@ -1891,7 +1891,7 @@ namespace Properties
         }
 
         //find the indexes of old properties and values in the hexadecimal mode
-        private static void SearchPattern(byte[] pattern, byte[] vhex)
+        private static void SearchPattern(byte[] pattern, byte[] stream)
         {
             // positions is shared static state, and clearing it here means each search replaces
             // the results of the previous one. pattern must hold at least one byte, or pattern[0]
@@ -1901,7 +1901,7 @@ namespace Properties
             //length of the search pattern
             int m = pattern.Length;
             //length of the hex stream
-            int n = vhex.Length;
+            int n = stream.Length;
             //first byte of the pattern
             byte first = pattern[0];
             // A start index is tried only while m bytes still remain. For example, with m = 8 and
@@ -1910,13 +1910,13 @@ namespace Properties
             {
                 //if the first byte matches what we are looking for - compare the bytes. If not, then skip this bit.
                 //the second condition makes sure that trailing bytes are not compared if they exceed stream search bounds
-                if (first == vhex[i] && n - i >= m)
+                if (first == stream[i] && n - i >= m)
                 {
                     //we need to extract the byte block to match & compare it using SequenceEqual
                     //and get all varying indexes
                     //so we need the byte block first
                     byte[] match = new byte[m];
-                    Buffer.BlockCopy(vhex, i, match, 0, m);
+                    Buffer.BlockCopy(stream, i, match, 0, m);
                     //if a match found then we should store the array index (includes the position where property value begins)
                     if (match.SequenceEqual(pattern))
                     {
