@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
-using System.Linq;
 
 namespace Properties {
     public class AppWindow : Form {
@@ -293,11 +292,6 @@ namespace Properties {
             // The open dialog appears as soon as the window is shown, so a file is chosen before
             // any other use. Ctrl+O opens it again.
             openmsstyle.ShowDialog();
-        }
-        private static byte[] GetBytes(string str) {
-            byte[] bytes = new byte[str.Length * sizeof(char)];
-            System.Buffer.BlockCopy(str.ToCharArray(), 0, bytes, 0, bytes.Length);
-            return bytes;
         }
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e) {
         }
